@@ -36,6 +36,22 @@ namespace dradevan.Tools
             return t == null ? null : t.gameObject;
         }
 
+        /// <summary>池里取预制体: 挂到池的根节点下 (UI 池 = GodBLL.ins.objUi)</summary>
+        public static Transform NewPrefab(string name, Enum_PrefabType type, string poolName)
+        {
+            return LoadNewPrefab(name, type, GodBLL.ins.objUi.transform);
+        }
+
+        /// <summary>刷新右上角的金币和钻石</summary>
+        public static void RefreshMoney()
+        {
+            if (GodBLL.ins != null && GodBLL.ins.anchorRT)
+            {
+                GodBLL.ins.anchorRT.DrawJinBi();
+                GodBLL.ins.anchorRT.DrawGouYu();
+            }
+        }
+
         /// <summary>min 到 max 的随机整数 (包含 max)</summary>
         public static int RandomInRange(int min, int max)
         {

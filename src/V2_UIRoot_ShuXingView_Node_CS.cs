@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using dradevan.Tools;
-using SomeCode;
+using static SomeCode;
 using Debug = dradevan.Tools.Debug;
 
 

@@ -1,0 +1,10 @@
+/// <summary>
+/// 1.11版 功能开启顺序 (成员名是旧的 PlayerPrefs 键, 升级到2.00时删除)
+/// </summary>
+public enum Enum_ActivationSequenceType
+{
+    Activation_ShuXing,
+    Activation_ChongKe,
+    Activation_XunBao,
+    Activation_Endless,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// 对象池名
+/// </summary>
+public enum Enum_PoolName
+{
+    UI,
+}

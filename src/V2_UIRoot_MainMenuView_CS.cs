@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// 主界面
+/// </summary>
+public class V2_UIRoot_MainMenuView_CS : MonoBehaviour
+{
+}

@@ -1,0 +1,95 @@
+// Stand-in for NGUI, written for this project: UITweener, TweenAlpha and EventDelegate.Callback.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class EventDelegate
+{
+    public delegate void Callback();
+}
+
+public abstract class UITweener : MonoBehaviour
+{
+    public enum Style
+    {
+        Once,
+        Loop,
+        PingPong
+    }
+
+    public Style style = Style.Once;
+    public float duration = 1f;
+    /// <summary>How far the tween is, 0..1; advanced in Update by Time.deltaTime / duration.</summary>
+    public float tweenFactor;
+    float direction = 1f;
+    readonly List<EventDelegate.Callback> onFinished = new List<EventDelegate.Callback>();
+
+    public void AddOnFinished(EventDelegate.Callback del)
+    {
+        onFinished.Add(del);
+    }
+
+    public void ResetToBeginning()
+    {
+        direction = 1f;
+        tweenFactor = 0f;
+        OnUpdate(0f);
+    }
+
+    void Update()
+    {
+        tweenFactor += duration > 0f ? direction * Time.deltaTime / duration : direction;
+        if (style == Style.Once && tweenFactor >= 1f)
+        {
+            tweenFactor = 1f;
+            OnUpdate(1f);
+            enabled = false;
+            foreach (EventDelegate.Callback cb in onFinished.ToArray())
+            {
+                cb();
+            }
+            return;
+        }
+        if (style == Style.Loop && tweenFactor > 1f)
+        {
+            tweenFactor -= 1f;
+        }
+        else if (style == Style.PingPong && (tweenFactor > 1f || tweenFactor < 0f))
+        {
+            tweenFactor = tweenFactor > 1f ? 2f - tweenFactor : -tweenFactor;
+            direction = -direction;
+        }
+        OnUpdate(tweenFactor);
+    }
+
+    protected abstract void OnUpdate(float factor);
+}
+
+public class TweenAlpha : UITweener
+{
+    public float from = 1f;
+    public float to = 1f;
+    float mValue = 1f;
+
+    /// <summary>The current alpha; also the alpha of the widget on this object, if any.</summary>
+    public float value
+    {
+        get
+        {
+            return mValue;
+        }
+        set
+        {
+            mValue = value;
+            UIWidget w = GetComponent<UIWidget>();
+            if (w != null)
+            {
+                w.color.a = value;
+            }
+        }
+    }
+
+    protected override void OnUpdate(float factor)
+    {
+        value = from + (to - from) * factor;
+    }
+}
