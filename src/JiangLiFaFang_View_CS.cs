@@ -21,9 +21,4 @@ public class JiangLiFaFang_View_CS : MonoBehaviour
         }
         grid.repositionNow = true;
     }
-
-    public void Click_X()
-    {
-        Destroy(gameObject);
-    }
 }

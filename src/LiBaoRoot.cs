@@ -14,9 +14,4 @@ public class LiBaoRoot : MonoBehaviour
             child.gameObject.SetActive(child.name == strName);
         }
     }
-
-    public void Click_X()
-    {
-        Destroy(gameObject);
-    }
 }
