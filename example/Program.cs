@@ -90,9 +90,14 @@ static class Program
     // A public static method of a game class, its arguments converted from text to its parameter types.
     static void Call(string typeName, string methodName, string[] args)
     {
-        Type type = typeof(GodBLL).Assembly.GetTypes().First(t => t.FullName == typeName || t.Name == typeName);
-        MethodInfo m = type.GetMethods(BindingFlags.Public | BindingFlags.Static)
-            .First(x => x.Name == methodName && x.GetParameters().Count(p => !p.IsOptional) <= args.Length && x.GetParameters().Length >= args.Length);
+        Type type = typeof(GodBLL).Assembly.GetTypes().FirstOrDefault(t => t.FullName == typeName || t.Name == typeName);
+        MethodInfo m = type == null ? null : type.GetMethods(BindingFlags.Public | BindingFlags.Static)
+            .FirstOrDefault(x => x.Name == methodName && x.GetParameters().Count(p => !p.IsOptional) <= args.Length && x.GetParameters().Length >= args.Length);
+        if (m == null)
+        {
+            Console.WriteLine("no public static method " + typeName + "." + methodName + " taking " + args.Length + " argument(s)");
+            return;
+        }
         ParameterInfo[] ps = m.GetParameters();
         object[] values = new object[ps.Length];
         for (int i = 0; i < ps.Length; i++)
