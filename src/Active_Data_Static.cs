@@ -13,14 +13,19 @@ public class Active_Data_Static
     //当前开启的活动
     private List<int> lstActivity = new List<int>();
 
-    /// <summary>读取服务器下发的活动ID "107,108"</summary>
+    /// <summary>读取服务器下发的活动 "ID*开始时间,..." (如 "107*20261201,108"); 107活动的时间交给 GodBLL (五折卡的键)</summary>
     public void Load_Server_Actives_Data()
     {
         lstActivity.Clear();
         string str = PlayerPrefs.GetString(Enum_PlayerPrefsKey.KeyServerActives.ToString());
-        foreach (string id in str.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+        foreach (string item in str.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
         {
-            lstActivity.Add(int.Parse(id));
+            string[] sp = item.Split('*');
+            lstActivity.Add(int.Parse(sp[0]));
+            if (sp[0] == ((int)ActivityData.EActivityID.E_ACTIVITY_ID_107).ToString() && sp.Length > 1)
+            {
+                GodBLL.ins.str_107_time_activity = sp[1];
+            }
         }
     }
 
@@ -30,12 +35,12 @@ public class Active_Data_Static
     }
 
     /// <summary>
-    /// 活动赠送的试用冲客: 领到过则 haveGetLevel 与 needLevel 都是赠送的等级, 否则不变
+    /// 活动赠送的试用冲客: 领到过且未到期 (键_Time) 则 haveGetLevel 与 needLevel 都是赠送的等级, 否则不变
     /// </summary>
     public void GetActive_JiangLi_FormType(PublicData.RoleInfo.NSNS_FormType f, ref int needLevel, ref int haveGetLevel)
     {
         string key = Enum_PlayerPrefsKey.KeyActive_JiangLi_.ToString() + f;
-        if (PlayerPrefs.HasKey(key))
+        if (PlayerPrefs.HasKey(key) && DateTime.Parse(PlayerPrefs.GetString(key + "_Time")) > DateTime.Now)
         {
             haveGetLevel = PlayerPrefs.GetInt(key);
             needLevel = haveGetLevel;

@@ -8,7 +8,7 @@ public class DaoJu_Node_33
 {
     public int itemId;              // 道具ID (ID_5)
     public string textName;         // 名称 (礼包的名称 = 计费点名)
-    public string strType;          // 类型: 道具 金币 钻石 礼盒 礼包 试用 文字
+    public string strType;          // 类型: 道具 金币 钻石 礼盒 礼包 试用 文字 签到
     public int enumIndex = -1;      // 枚举: Enum_ItemID 的值, 无则 -1
     public string iconName;
     public string iconName_bg;

@@ -28,7 +28,7 @@ public enum Enum_PlayerPrefsKey
     XunBao_Times_,
     Key_StarOpen_,
     KeyCommonProperty_,     // + 属性ID: 通用属性等级
-    KeyServerActives,       // 服务器下发的活动ID "107,108"
+    KeyServerActives,       // 服务器下发的活动 "ID*开始时间,..." 如 "107*20261201,108"
     KeyActive_JiangLi_,     // + 冲客: 活动赠送的试用冲客等级
     KeyActive_108_Times,    // 108活动期间 购买礼包/领取礼盒 次数
 }

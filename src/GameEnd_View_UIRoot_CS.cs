@@ -1,8 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
-using yys.Item;
-using yys.Tools;
-using Debug = yys.Tools.Debug;
+using dradevan.Item;
+using dradevan.Tools;
+using Debug = dradevan.Tools.Debug;
 
 public class GameEnd_View_UIRoot_CS : MonoBehaviour
 {
@@ -669,7 +669,7 @@ public class GameEnd_View_UIRoot_CS : MonoBehaviour
         // back as 0, nothing is granted, but the caller still deducts diamonds.
         if (GodBLL.publicData.Is_In_LiHe_ID_5(id_5_send))
         {
-            GodBLL.publicData.From_NewItemGroup_To_Item(GodBLL.publicData.Get_DaoJu_Node(id_5_send), ref item_id, ref item_num);
+            GodBLL.publicData.From_NewItemGroup_To_Item(GodBLL.publicData.Get_DaoJu_Node(id_5_send), out item_id, out item_num);
             if (item_id != 0 && item_num != 0)
             {
                 GodBLL.publicData.ChangeItemNum_ShowPopupLabel((Enum_ItemID)GodBLL.publicData.From_ID5_To_EnumIndex(item_id), item_num);

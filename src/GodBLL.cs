@@ -2560,6 +2560,7 @@ public class GodBLL : MonoBehaviour
 					strINFO = strINFO + "[ffff00]" + costSuiPian.ToString() + "冲客碎片[-]\n";
 				}
 				strINFO = strINFO + "购买该冲客";
+				theFormNeedToBuy = theFormType;
 
 				Transform trans = MessageBox.ShowMessageBox(MessageBox.Enum_Type.ButtonYesNo, strINFO, null, ClickBuy_WithJinbi);
 				MessageBox.SetMessageBox_2(trans, MessageBox.Enum_Word_Type.否_灰色, MessageBox.Enum_Word_Type.购买, MessageBox.Enum_Word_Type.左键背景_2, MessageBox.Enum_Word_Type.右键背景_1);

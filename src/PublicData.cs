@@ -112,8 +112,10 @@ public class PublicData
     public Dictionary<int, Read_Data_Node> Dic_StarOpen_Data = new Dictionary<int, Read_Data_Node>();
     public List<MissionOther_Node_33> list_Mission_Other = new List<MissionOther_Node_33>();
     public MissionOther_Node_33[] missionOther;
-    // 签到道具 (没有签到表时为 null)
-    public List<object> list_Sign_DaoJu_Data = null;
+    /// <summary>礼包推送的队列</summary>
+    public LiBaoPushBLL liBaoPushBLL = new LiBaoPushBLL();
+    // 签到道具: DaoJu_Data 中类型为 签到 的行, 按天的顺序
+    public List<DaoJu_Node_33> list_Sign_DaoJu_Data = new List<DaoJu_Node_33>();
 
     public PublicData()
     {

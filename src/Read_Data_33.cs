@@ -68,6 +68,10 @@ public class Read_Data_33
                     {
                         data.list_DaoJu_LiBao.Add(node);
                     }
+                    else if (node.strType == "签到")
+                    {
+                        data.list_Sign_DaoJu_Data.Add(node);
+                    }
                     break;
                 case Enum_ReadType.额外任务:
                     data.list_Mission_Other.Add(new MissionOther_Node_33(cells));

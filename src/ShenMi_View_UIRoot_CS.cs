@@ -245,7 +245,7 @@ public class ShenMi_View_UIRoot_CS : MonoBehaviour
             string m_point = string.Empty;
             // Asks for a pay code that covers only the shortfall, for example a price of 120 with
             // a balance of 50 asks for 70.
-            GodBLL.publicData.Click_Get_ZuanShi_ID_SomeCode(iZuanShi_xiaohao - GodBLL.publicData.attrGouYu, out ID_SomeCode, out m_point, out iValue_ZuanShi);
+            GodBLL.publicData.Click_Get_ZuanShi_ID_SomeCode(iZuanShi_xiaohao - GodBLL.publicData.attrGouYu, ref ID_SomeCode, ref m_point, ref iValue_ZuanShi);
             
             Transform t = MessageBox.ShowMessageBox(
                             MessageBox.Enum_Type.ButtonOK_Close,

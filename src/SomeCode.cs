@@ -45,7 +45,7 @@ public class SomeCode
         { Enum_PayCodeType.冠军冲客, 20 },
         { Enum_PayCodeType.冲客满级, 20 },
         { Enum_PayCodeType.属性满级, 10 },
-        { Enum_PayCodeType.金币5000, 6 },
+        { Enum_PayCodeType.金币5000, 2 },
         { Enum_PayCodeType.钻石100, 2 },
         { Enum_PayCodeType.钻石300, 5 },
         { Enum_PayCodeType.钻石600, 10 },

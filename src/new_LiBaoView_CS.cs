@@ -156,7 +156,7 @@ public class new_LiBaoView_CS : MonoBehaviour
             bool isBool = false;
             // Returns the discounted diamond price; isBool reports whether a discount applied,
             // which drives the sale badge.
-            iValue_ZuanShi = GodBLL.ins.Get_ZheKou_Value(node33.iZuanShi_Sell, out isBool);
+            iValue_ZuanShi = GodBLL.ins.Get_ZheKou_Value(node33.iZuanShi_Sell, ref isBool);
             obj_TeJia.SetActive(isBool);
             Debug.Log("传参的ID---礼盒: " + id + "   钻石价格:" + iValue_ZuanShi);
             label_zuanshi.text = iValue_ZuanShi.ToString();

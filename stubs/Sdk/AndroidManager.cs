@@ -38,6 +38,7 @@ public class AndroidManager : MonoBehaviour
     public void JiFenQiang_Show()
     {
         iJiFenQiang_Show++;
+        Debug.Log("[AndroidManager] JiFenQiang_Show " + iJiFenQiang_Show);
     }
 
     public void QuitGame_SDK()

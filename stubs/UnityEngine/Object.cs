@@ -121,7 +121,15 @@ namespace UnityEngine
         static object MapValue(object v, Dictionary<object, object> map)
         {
             object m;
-            if (v == null || v is string || v is Delegate || v.GetType().IsValueType)
+            Type vt = v == null ? null : v.GetType();
+            // A struct of the game's own (a serialized group of references) is copied with its references remapped.
+            if (vt != null && vt.IsValueType && !vt.IsPrimitive && !vt.IsEnum && vt.Assembly == typeof(Object).Assembly && vt.Namespace != "UnityEngine")
+            {
+                object s = RuntimeHelpers.GetUninitializedObject(vt);
+                CopyFields(v, s, vt, map);
+                return s;
+            }
+            if (v == null || v is string || v is Delegate || vt.IsValueType)
             {
                 return v;
             }
