@@ -77,9 +77,9 @@ public class StartTests
     }
 
     [Fact]
-    public void RunningGamePausesForTheDialogAndOnApplicationPause()
+    public void RunningGamePausesForTheDialogAndLeavingSaves()
     {
-        GameBoot.Start();
+        string prefs = GameBoot.Start();
         GameObject root = new GameObject("GameRoot");
         root.AddComponent<GameRootBLL>();
         root.AddComponent<Times_CS>();
@@ -97,6 +97,11 @@ public class StartTests
         Assert.True(GodBLL.isPauseGlobal);
         Host.Pause(false);
         Assert.False(GodBLL.isPauseGlobal);
+
+        PlayerPrefs.SetInt("unsaved", 1);
+        Host.Find("God").SendMessage("OnApplicationQuit");
+        GameBoot.Start(prefs);
+        Assert.True(PlayerPrefs.HasKey("unsaved"));
     }
 
     [Fact]
