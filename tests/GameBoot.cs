@@ -94,6 +94,20 @@ public static class GameBoot
         return v;
     }
 
+    /// <summary>What the game prints while it runs a, and then seconds of frames.</summary>
+    public static string Log(Action a, float seconds = 0f)
+    {
+        TextWriter console = Console.Out, log = new StringWriter();
+        Console.SetOut(log);
+        a();
+        if (seconds > 0f)
+        {
+            Host.Run(seconds);
+        }
+        Console.SetOut(console);
+        return log.ToString();
+    }
+
     public static string Text(string path)
     {
         return Host.Find(path).GetComponent<UILabel>().text;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using dradevan.Item;
 using static dradevan.Item.Enum_ItemID;
@@ -42,12 +41,7 @@ public class GameEndTests
 
     static string Log(Action a)
     {
-        TextWriter c = Console.Out, w = new StringWriter();
-        Console.SetOut(w);
-        a();
-        Host.Run(0.2f);
-        Console.SetOut(c);
-        return w.ToString();
+        return GameBoot.Log(a, 0.2f);
     }
 
     [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using dradevan.Item;
 using UnityEngine;
 using Xunit;
@@ -135,13 +134,7 @@ public class LiBaoTests
     {
         Boot();
         var view = Open(30079);
-        var log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(log);
-        view.ClickGet();
-        Host.Run(0.2f);
-        Console.SetOut(console);
-        Assert.Contains("购买失败", log.ToString());
+        Assert.Contains("购买失败", GameBoot.Log(view.ClickGet, 0.2f));
         Assert.NotNull(Host.Find(V));
         Assert.Equal(0, P.attrGouYu);
 

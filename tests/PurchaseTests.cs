@@ -1,4 +1,3 @@
-using System.IO;
 using dradevan.Item;
 using net.openmob.unity;
 using UnityEngine;
@@ -46,11 +45,7 @@ public class PurchaseTests
         Assert.Equal("您是否要花费\n[ffff00]20000金币[-]\n购买该冲客", BoxText());
         Assert.Equal("否_灰色", Word("Left"));
         Assert.Equal("购买", Word("Right"));
-        TextWriter console = System.Console.Out, log = new StringWriter();
-        System.Console.SetOut(log);
-        Press("Click_Right");
-        System.Console.SetOut(console);
-        Assert.Contains("UM_Buy 解锁冲客 x1 花费 20000", log.ToString());
+        Assert.Contains("UM_Buy 解锁冲客 x1 花费 20000", GameBoot.Log(() => Press("Click_Right")));
         Assert.Equal("5000", GameBoot.Text(Bar + "JinBi/Num"));
         Assert.True(Unlocked(Form.Xihanan));
         Assert.Equal((int)Form.Xihanan, UseForm);
