@@ -3,8 +3,4 @@
 /// </summary>
 public enum Enum_ActivationSequenceType
 {
-    Activation_ShuXing,
-    Activation_ChongKe,
-    Activation_XunBao,
-    Activation_Endless,
 }

@@ -2218,6 +2218,8 @@ public class GodBLL : MonoBehaviour
 		int iLocalVersion = Mathf.RoundToInt(localVersion * 100);
 		int iCurrentVersion = Mathf.RoundToInt(currentVersion * 100);
 		
+		iLocalVersion = 200;
+		
 		StringBuilder stb = new StringBuilder();
 		for (int i = iLocalVersion; i < iCurrentVersion; i ++)
 		{

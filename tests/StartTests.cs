@@ -43,16 +43,16 @@ public class StartTests
     }
 
     [Fact]
-    public void OlderVersionRunsTheDataUpdate()
+    public void OlderVersionIsTakenAsTheCurrentOne()
     {
-        string key = System.Enum.GetNames(typeof(Enum_ActivationSequenceType))[0];
         GameBoot.Start(null, () =>
         {
             PlayerPrefs.SetFloat(Enum_PlayerPrefsKey.KeyVersion.ToString(), 1.11f);
-            PlayerPrefs.SetInt(key, 1);
+            PlayerPrefs.SetInt("Activation_ShuXing", 1);
             PlayerPrefs.SetInt("keyStage", 2);
         });
-        Assert.False(PlayerPrefs.HasKey(key));
+        Assert.True(ConstValue.isGongGao);
+        Assert.True(PlayerPrefs.HasKey("Activation_ShuXing"));
         Assert.Equal(2, ConstValue.iStageIndex);
         Assert.Equal(ConstValue.version, PlayerPrefs.GetFloat(Enum_PlayerPrefsKey.KeyVersion.ToString()));
     }
