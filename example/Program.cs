@@ -36,6 +36,11 @@ static class Program
                 Console.WriteLine("error: " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e).Message);
             }
         }
+        if (!Host.quitRequested)
+        {
+            // 输入结束: 玩家关闭游戏
+            Application.Quit();
+        }
         return 0;
     }
 
@@ -87,28 +92,39 @@ static class Program
         }
     }
 
-    // A public static method of a game class, its arguments converted from text to its parameter types.
+    // A public static method of a game class (global namespace or dradevan.*, not the SDK stand-in), the first whose
+    // parameters all convert from the given words.
     static void Call(string typeName, string methodName, string[] args)
     {
-        Type type = typeof(GodBLL).Assembly.GetTypes().FirstOrDefault(t => t.FullName == typeName || t.Name == typeName);
-        MethodInfo m = type == null ? null : type.GetMethods(BindingFlags.Public | BindingFlags.Static)
-            .FirstOrDefault(x => x.Name == methodName && x.GetParameters().Count(p => !p.IsOptional) <= args.Length && x.GetParameters().Length >= args.Length);
-        if (m == null)
+        Type type = typeof(GodBLL).Assembly.GetTypes().FirstOrDefault(t => (t.FullName == typeName || t.Name == typeName)
+            && (t.Namespace == null || t.Namespace.StartsWith("dradevan")) && t != typeof(AndroidManager));
+        foreach (MethodInfo m in type == null ? new MethodInfo[0] : type.GetMethods(BindingFlags.Public | BindingFlags.Static))
         {
-            Console.WriteLine("no public static method " + typeName + "." + methodName + " taking " + args.Length + " argument(s)");
+            ParameterInfo[] ps = m.GetParameters();
+            object[] values = new object[ps.Length];
+            if (m.Name != methodName || ps.Count(p => !p.IsOptional) > args.Length || ps.Length < args.Length)
+            {
+                continue;
+            }
+            try
+            {
+                for (int i = 0; i < ps.Length; i++)
+                {
+                    values[i] = i < args.Length ? Convert(args[i], ps[i].ParameterType) : Type.Missing;
+                }
+            }
+            catch (Exception e) when (e is ArgumentException || e is FormatException || e is InvalidCastException || e is OverflowException)
+            {
+                continue;
+            }
+            object result = m.Invoke(null, values);
+            if (m.ReturnType != typeof(void))
+            {
+                Console.WriteLine(result);
+            }
             return;
         }
-        ParameterInfo[] ps = m.GetParameters();
-        object[] values = new object[ps.Length];
-        for (int i = 0; i < ps.Length; i++)
-        {
-            values[i] = i < args.Length ? Convert(args[i], ps[i].ParameterType) : Type.Missing;
-        }
-        object result = m.Invoke(null, values);
-        if (m.ReturnType != typeof(void))
-        {
-            Console.WriteLine(result);
-        }
+        Console.WriteLine("no public static method of a game class " + typeName + "." + methodName + " taking " + string.Join(" ", args));
     }
 
     static object Convert(string text, Type type)

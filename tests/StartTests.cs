@@ -99,7 +99,8 @@ public class StartTests
         Assert.False(GodBLL.isPauseGlobal);
 
         PlayerPrefs.SetInt("unsaved", 1);
-        Host.Find("God").SendMessage("OnApplicationQuit");
+        Application.Quit();
+        Assert.True(Host.quitRequested);
         GameBoot.Start(prefs);
         Assert.True(PlayerPrefs.HasKey("unsaved"));
     }

@@ -16,10 +16,10 @@ namespace UnityEngine
         public static bool isPlaying => true;
         public static NetworkReachability internetReachability => Host.reachability;
 
-        /// <summary>Asks the host to end its loop (Host.quitRequested).</summary>
+        /// <summary>Quits as Unity does (Host.Quit): OnApplicationQuit, PlayerPrefs saved, the host's loop ends.</summary>
         public static void Quit()
         {
-            Host.quitRequested = true;
+            Host.Quit();
         }
     }
 
