@@ -76,6 +76,9 @@ public class LiBaoTests
         Assert.Empty(Host.errors);
 
         Host.Find(V).GetComponent<new_LiBaoView_CS>().ClickCancel();
+        Open(30004);
+        Assert.Equal("10", T("RMB/Price"));
+        Host.Find(V).GetComponent<new_LiBaoView_CS>().ClickCancel();
         Open(12345);
         Assert.Contains(Host.errors, e => e.Contains("12345 加载 礼包 错误"));
     }
