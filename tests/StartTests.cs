@@ -11,6 +11,7 @@ public class StartTests
     {
         GameBoot.Start(null, () => { PlayerPrefs.SetString("junk", "x"); PlayerPrefs.Save(); });
         Assert.False(PlayerPrefs.HasKey("junk"));
+        Assert.Empty(Host.errors);
         Assert.Equal(ConstValue.version, PlayerPrefs.GetFloat(Enum_PlayerPrefsKey.KeyVersion.ToString()));
         Assert.True(ConstValue.isTeachModel);
         Assert.Equal(0, ConstValue.iStageIndex);
