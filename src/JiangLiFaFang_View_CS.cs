@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 奖励发放: 每个奖励一个图标和名字
+/// 奖励发放: 每个奖励一个图标和名字, 并发给玩家一份 (服务器已清掉这些奖励)
 /// </summary>
 public class JiangLiFaFang_View_CS : MonoBehaviour
 {
@@ -18,6 +18,7 @@ public class JiangLiFaFang_View_CS : MonoBehaviour
             obj.SetActive(true);
             obj.transform.FindChild("Icon").GetComponent<UISprite>().spriteName = GodBLL.publicData.Get_JiangLi_DaoJu_IconName(ids[i]);
             obj.transform.FindChild("Name").GetComponent<UILabel>().text = GodBLL.publicData.Get_JiangLi_DaoJu_Name_CHN(ids[i]);
+            GodBLL.ins.JiangLi_DaoJu(ids[i], 1, false);
         }
         grid.repositionNow = true;
     }

@@ -130,14 +130,18 @@ public class PurchaseTests
     }
 
     [Fact]
-    public void ARankRewardDueAtStartShowsTheRewardView()
+    public void ARankRewardDueAtStartIsShownAndGranted()
     {
         GameBoot.Start();
         Assert.Null(Host.Find("God/UI/V2_UIRoot_JiangLiFaFang_View"));
+        int diamonds = GodBLL.publicData.attrGouYu, magnets = GodBLL.publicData.GetItemNum(Enum_ItemID.CiTie);
         GameBoot.Start(null, () => GameServerStandIn.GrantRankReward(-1, 40020, 20001));
         const string V = "God/UI/V2_UIRoot_JiangLiFaFang_View/Grid/";
         Assert.Equal("钻石", GameBoot.Text(V + "Node_0/Name"));
         Assert.Equal("citie", Host.Find(V + "Node_1/Icon").GetComponent<UISprite>().spriteName);
+        Assert.Equal(diamonds + 1, GodBLL.publicData.attrGouYu);
+        Assert.Equal(magnets + 1, GodBLL.publicData.GetItemNum(Enum_ItemID.CiTie));
+        Assert.Equal((diamonds + 1).ToString(), GameBoot.Text("God/V2_UIRoot_Anchor_RT_OverALL/AnchorRT/GouYu/Num"));
     }
 
     [Fact]
