@@ -101,11 +101,11 @@ static class Program
         foreach (MethodInfo m in type == null ? new MethodInfo[0] : type.GetMethods(BindingFlags.Public | BindingFlags.Static))
         {
             ParameterInfo[] ps = m.GetParameters();
-            object[] values = new object[ps.Length];
             if (m.Name != methodName || ps.Count(p => !p.IsOptional) > args.Length || ps.Length < args.Length)
             {
                 continue;
             }
+            object[] values = new object[ps.Length];
             try
             {
                 for (int i = 0; i < ps.Length; i++)
