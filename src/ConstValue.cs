@@ -49,13 +49,9 @@ public class ConstValue
         { 1, 60,  40,  120, 20, 90,  150, 140, 180 },
     };
 
-    //本次启动的时间
-    public static DateTime timeCreat;
-
-    /// <summary>记录本次启动的时间</summary>
+    /// <summary>本次启动的时间: 没有代码读它, 不记录</summary>
     public static void CreatTime()
     {
-        timeCreat = DateTime.Now;
     }
 
     /// <summary>

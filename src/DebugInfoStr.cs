@@ -1,13 +1,11 @@
-using System.Collections.Generic;
 using Debug = dradevan.Tools.Debug;
 
 /// <summary>
-/// 调试信息: 记下启动/联网各步骤, 同时打印
+/// 调试信息: 打印启动/联网各步骤
 /// </summary>
 public class DebugInfoStr
 {
     private static DebugInfoStr ins;
-    public List<string> list_Info = new List<string>();
 
     public static DebugInfoStr Singleton()
     {
@@ -20,7 +18,6 @@ public class DebugInfoStr
 
     public void AddDebugInfo(string s)
     {
-        list_Info.Add(s);
         Debug.Log("[DebugInfo] " + s);
     }
 }
