@@ -11,16 +11,13 @@ public abstract class UITweener : MonoBehaviour
 {
     public enum Style
     {
-        Once,
-        Loop,
-        PingPong
+        Once
     }
 
     public Style style = Style.Once;
     public float duration = 1f;
     /// <summary>How far the tween is, 0..1; advanced in Update by Time.deltaTime / duration.</summary>
     public float tweenFactor;
-    float direction = 1f;
     readonly List<EventDelegate.Callback> onFinished = new List<EventDelegate.Callback>();
 
     public void AddOnFinished(EventDelegate.Callback del)
@@ -30,15 +27,14 @@ public abstract class UITweener : MonoBehaviour
 
     public void ResetToBeginning()
     {
-        direction = 1f;
         tweenFactor = 0f;
         OnUpdate(0f);
     }
 
     void Update()
     {
-        tweenFactor += duration > 0f ? direction * Time.deltaTime / duration : direction;
-        if (style == Style.Once && tweenFactor >= 1f)
+        tweenFactor += duration > 0f ? Time.deltaTime / duration : 1f;
+        if (tweenFactor >= 1f)
         {
             tweenFactor = 1f;
             OnUpdate(1f);
@@ -48,15 +44,6 @@ public abstract class UITweener : MonoBehaviour
                 cb();
             }
             return;
-        }
-        if (style == Style.Loop && tweenFactor > 1f)
-        {
-            tweenFactor -= 1f;
-        }
-        else if (style == Style.PingPong && (tweenFactor > 1f || tweenFactor < 0f))
-        {
-            tweenFactor = tweenFactor > 1f ? 2f - tweenFactor : -tweenFactor;
-            direction = -direction;
         }
         OnUpdate(tweenFactor);
     }

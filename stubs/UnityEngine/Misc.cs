@@ -13,7 +13,6 @@ namespace UnityEngine
     public static class Application
     {
         public static int targetFrameRate = -1;
-        public static bool isPlaying => true;
         public static NetworkReachability internetReachability => Host.reachability;
 
         /// <summary>Quits as Unity does (Host.Quit): OnApplicationQuit, PlayerPrefs saved, the host's loop ends.</summary>
@@ -31,7 +30,6 @@ namespace UnityEngine
     public static class SleepTimeout
     {
         public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     public static class RenderSettings
@@ -53,11 +51,6 @@ namespace UnityEngine
     {
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute
-    {
-    }
-
     public sealed class TextAsset : Object
     {
         public string text { get; internal set; }
@@ -73,8 +66,7 @@ namespace UnityEngine
 
     public enum RigidbodyConstraints
     {
-        None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezePosition = 14,
-        FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezeRotation = 112, FreezeAll = 126
+        FreezeAll = 126
     }
 
     public class Rigidbody : Component

@@ -10,7 +10,7 @@ using System.Text.Json;
 namespace UnityEngine
 {
     /// <summary>
-    /// {"name":"X","active":true,"tag":"T","pos":[x,y,z],"scale":[x,y,z],"components":{"Type":{"field":value}},"children":[...]}.
+    /// {"name":"X","active":true,"components":{"Type":{"field":value}},"children":[...]}.
     /// A field of GameObject, Transform or component type takes a path in the prefab ("" the root, "A/B" a grandchild).
     /// </summary>
     static class PrefabLoader
@@ -39,9 +39,6 @@ namespace UnityEngine
             go.template = parent == null;
             go.transform.Attach(parent);
             go.activeSelfField = !e.TryGetProperty("active", out v) || v.GetBoolean();
-            go.tag = e.TryGetProperty("tag", out v) ? v.GetString() : go.tag;
-            go.transform.localPosition = e.TryGetProperty("pos", out v) ? (Vector3)Value(v, typeof(Vector3), null, path) : Vector3.zero;
-            go.transform.localScale = e.TryGetProperty("scale", out v) ? (Vector3)Value(v, typeof(Vector3), null, path) : Vector3.one;
             foreach (JsonProperty p in e.TryGetProperty("components", out v) ? v.EnumerateObject() : default)
             {
                 fields.Add((go.AddRaw(FindType(p.Name, path)), p.Value));
@@ -71,22 +68,13 @@ namespace UnityEngine
             return types.TryGetValue(name, out found) ? found : throw new Exception("Prefab " + path + ": unknown component type " + name);
         }
 
-        // Sets public or [SerializeField] instance fields, inherited ones too; "enabled" switches a Behaviour.
+        // Sets public instance fields, inherited ones too.
         static void SetFields(object o, JsonElement e, GameObject root, string path)
         {
             foreach (JsonProperty p in e.EnumerateObject())
             {
-                FieldInfo f = null;
-                for (Type t = o.GetType(); t != null && f == null; t = t.BaseType)
-                {
-                    f = t.GetField(p.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                    f = f != null && (f.IsPublic || f.IsDefined(typeof(SerializeField))) ? f : null;
-                }
-                if (p.Name == "enabled" && o is Behaviour b)
-                {
-                    b.enabledField = p.Value.GetBoolean();
-                }
-                else if (f == null)
+                FieldInfo f = o.GetType().GetField(p.Name, BindingFlags.Instance | BindingFlags.Public);
+                if (f == null)
                 {
                     throw new Exception("Prefab " + path + ": " + o.GetType().Name + " has no field " + p.Name);
                 }
@@ -99,10 +87,6 @@ namespace UnityEngine
 
         static object Value(JsonElement j, Type t, GameObject root, string path)
         {
-            if (j.ValueKind == JsonValueKind.Null)
-            {
-                return t.IsValueType ? Activator.CreateInstance(t) : null;
-            }
             if (typeof(Object).IsAssignableFrom(t))
             {
                 Transform tr = j.GetString() == "" ? root.transform : root.transform.Find(j.GetString());
@@ -122,20 +106,13 @@ namespace UnityEngine
                 return Convert.ChangeType(j.GetDouble(), t);
             }
             bool isList = t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
-            if (t.IsArray || isList || t == typeof(Vector3) || t == typeof(Color))
+            if (t.IsArray || isList)
             {
-                Type et = t.IsArray ? t.GetElementType() : isList ? t.GetGenericArguments()[0] : typeof(float);
+                Type et = t.IsArray ? t.GetElementType() : t.GetGenericArguments()[0];
                 var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(et));
                 foreach (JsonElement x in j.EnumerateArray())
                 {
                     list.Add(Value(x, et, root, path));
-                }
-                if (!t.IsArray && !isList)
-                {
-                    var n = (List<float>)list;
-                    n.Add(n.Count == 3 ? 1f : 0f);
-                    n.Add(0f);
-                    return t == typeof(Vector3) ? new Vector3(n[0], n[1], n[2]) : (object)new Color(n[0], n[1], n[2], n[3]);
                 }
                 Array a = Array.CreateInstance(et, list.Count);
                 list.CopyTo(a, 0);

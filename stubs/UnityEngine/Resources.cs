@@ -10,9 +10,8 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
 
-        /// <summary>The folder read as Unity reads Assets/Resources: env RESOURCES_DIR, else Resources/ beside the program.</summary>
-        public static string ResourcesRoot => Environment.GetEnvironmentVariable("RESOURCES_DIR") is string d && d != ""
-            ? d : Path.Combine(AppContext.BaseDirectory, "Resources");
+        /// <summary>The folder read as Unity reads Assets/Resources: Resources/ beside the program.</summary>
+        static string ResourcesRoot => Path.Combine(AppContext.BaseDirectory, "Resources");
 
         /// <summary>The prefab (a template GameObject outside the scene) or TextAsset at that path; null when there is none.</summary>
         public static Object Load(string path)
@@ -33,8 +32,6 @@ namespace UnityEngine
             }
             return o == null ? null : cache[file] = o;
         }
-
-        public static T Load<T>(string path) where T : Object => Load(path) as T;
 
         public static void UnloadUnusedAssets()
         {
