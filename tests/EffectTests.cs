@@ -49,7 +49,7 @@ public class EffectTests
         Assert.True(anim.obj == null);
         Assert.Empty(Host.errors);
         anim.obj = new GameObject("C");
-        anim.SendMessage("OnSpawned");
+        anim.gameObject.SendMessage("OnSpawned");
         anim.DestroyMyself();
         Assert.True(anim.obj != null);
         Assert.Single(Host.errors);

@@ -23,10 +23,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => go.GetComponent<T>();
 
-        public void SendMessage(string methodName) => go.SendMessage(methodName);
-
-        public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
-
         internal override void Kill()
         {
             if (this is Transform)

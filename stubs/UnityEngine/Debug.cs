@@ -7,8 +7,6 @@ namespace UnityEngine
     {
         public static void Log(object message) => Console.Out.WriteLine(message);
 
-        public static void LogWarning(object message) => Console.Out.WriteLine("[Warning] " + message);
-
         public static void LogError(object message)
         {
             Host.errors.Add(message + "");

@@ -14,10 +14,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         /// <summary>A new active object at the scene root.</summary>
         public GameObject(string name) : this(name, true)
         {

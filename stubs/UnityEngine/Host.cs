@@ -33,7 +33,7 @@ namespace UnityEngine
             errors.Clear();
             quitRequested = false;
             reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-            Time.timeD = Time.realD = Time.delta = Time.unscaledDelta = Time.frames = 0;
+            Time.timeD = Time.realD = Time.delta = Time.frames = 0;
             Time.scale = 1f;
             PlayerPrefs.Unload();
             Random.rng = new System.Random(seed);
@@ -45,7 +45,6 @@ namespace UnityEngine
         public static void Step(float seconds)
         {
             Time.realD += seconds;
-            Time.unscaledDelta = seconds;
             Time.delta = seconds * Time.scale;
             Time.timeD += Time.delta;
             Time.frames++;

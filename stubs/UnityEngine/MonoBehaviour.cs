@@ -111,8 +111,6 @@ namespace UnityEngine
         /// <summary>Stops this script's coroutines that were started by that name (not those started by IEnumerator).</summary>
         public void StopCoroutine(string methodName) => Host.StopRoutines(this, methodName, false);
 
-        public void StopAllCoroutines() => Host.StopRoutines(this, null, false);
-
         /// <summary>Calls the method after 'time' seconds of game time (Host.Step fires it).</summary>
         public void Invoke(string methodName, float time) => Host.invokes.Add((this, methodName, Time.timeD + time));
 

@@ -51,8 +51,6 @@ namespace UnityEngine
 
         public static void DestroyObject(Object obj) => Destroy(obj);
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
-
         /// <summary>Deep copy of a GameObject hierarchy (or of a component's GameObject), placed at the scene root.</summary>
         public static Object Instantiate(Object original)
         {
