@@ -458,6 +458,11 @@ public class V2_UIRoot_ShuXingView_Node_CS : MonoBehaviour
             MessageBox.SetMessageBox_2(tran, MessageBox.Enum_Word_Type.确定, MessageBox.Enum_Word_Type.None, MessageBox.Enum_Word_Type.中键背景, MessageBox.Enum_Word_Type.None);
             return;
         }
+        // 已满级: 同金币升级, 不再扣钻石
+        if (iLevel >= iLevel_max)
+        {
+            return;
+        }
 
         // Gem balance is attrGouYu; the price is the one read in Reader_Key.
         if (GodBLL.publicData.attrGouYu >= i_xiaohao_zuanshi)
@@ -498,6 +503,11 @@ public class V2_UIRoot_ShuXingView_Node_CS : MonoBehaviour
         {
             Transform tran = MessageBox.ShowMessageBox(MessageBox.Enum_Type.ButtonOK, "获得足够的星星\n自动开启", null, null);
             MessageBox.SetMessageBox_2(tran, MessageBox.Enum_Word_Type.确定, MessageBox.Enum_Word_Type.None, MessageBox.Enum_Word_Type.中键背景, MessageBox.Enum_Word_Type.None);
+            return;
+        }
+        // 已满级: 不再付费
+        if (iLevel >= iLevel_max)
+        {
             return;
         }
         // Real-money max-out: the level only changes in the callback, after a successful payment.

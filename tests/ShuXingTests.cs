@@ -141,6 +141,10 @@ public class ShuXingTests
         view.Click_OneKeyFull();
         Assert.Equal(10, Diamonds);
         Assert.Equal(3, Level(0));
+        GodBLL.publicData.Change_Num_XiaoZuanShi(50);
+        view.Click_OneKeyFull();   // already at max: nothing taken
+        Assert.Equal(60, Diamonds);
+        GodBLL.publicData.Change_Num_XiaoZuanShi(-50);
 
         view.Click_Select(3);   // 60 diamonds, 10 held
         view.Click_OneKeyFull();
@@ -173,6 +177,7 @@ public class ShuXingTests
         Host.Run(0.1f);
         Assert.Equal(3, Level(0));
         Assert.True(Active("MaxLevel"));
+        Assert.DoesNotContain("Pay", GameBoot.Log(view.Click_OneKeyFull_RMB, 0.1f));   // already at max
     }
 
     [Fact]
