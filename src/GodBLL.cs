@@ -790,8 +790,8 @@ public class GodBLL : MonoBehaviour
     {
         Resources.UnloadUnusedAssets();
         Application.Quit();
-        System.Diagnostics.Process.GetCurrentProcess().Kill();
         AndroidManager.DestroyGame();
+        System.Diagnostics.Process.GetCurrentProcess().Kill();
     }
 
     void InitRole()
@@ -2829,6 +2829,7 @@ public class GodBLL : MonoBehaviour
     {
         SmallLoadingBLL.Show();
         List<object> param = Action1000.getParamLst();
+        addErrorCallBack(Calback_Error_GetUserID);
         Net.Instance.Send(1000, Callback_Success_GetUserID, param);
     }
 

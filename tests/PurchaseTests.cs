@@ -167,6 +167,13 @@ public class PurchaseTests
         Press("Click_Left");
         Host.reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         G.ShowJiFenQiang();
+        Host.reachability = NetworkReachability.NotReachable;   // lost before the server answers
+        Host.Run(0.1f);
+        Assert.Null(Host.Find("God/UI_3/SmallLoading"));
+        Assert.Equal("网络连接失败，请稍后再试", BoxText());
+        Press("Click_Left");
+        Host.reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        G.ShowJiFenQiang();
         Assert.NotNull(Host.Find("God/UI_3/SmallLoading"));
         Assert.Equal(0, AndroidManager.ins.iJiFenQiang_Show);
         Host.Run(0.1f);

@@ -37,24 +37,24 @@ namespace net.openmob.unity
         /// <summary>在引擎循环里送回应答的隐藏对象</summary>
         private NetDispatcher dispatcher;
 
-        /// <summary>发送请求: 应答在之后的帧回调 callback, 出错则通知 NetErrorCallback</summary>
+        /// <summary>发送请求: 请求在之后的帧到达服务器, 应答回调 callback; 那时没有网络或服务器拒绝, 则通知 NetErrorCallback</summary>
         public void Send(int actionId, NetSuccess callback, List<object> param)
         {
             if (dispatcher == null)
             {
                 dispatcher = new GameObject("Net").AddComponent<NetDispatcher>();
             }
+            dispatcher.StartCoroutine(Deliver(actionId, callback, param));
+        }
+
+        private IEnumerator Deliver(int actionId, NetSuccess callback, List<object> param)
+        {
+            yield return null;
             object response = null;
             if (Application.internetReachability != NetworkReachability.NotReachable)
             {
                 response = GameServerStandIn.Answer(actionId, HeadFormater.UserID(), param);
             }
-            dispatcher.StartCoroutine(Deliver(actionId, callback, response));
-        }
-
-        private IEnumerator Deliver(int actionId, NetSuccess callback, object response)
-        {
-            yield return null;
             if (response != null)
             {
                 callback(response);
