@@ -303,9 +303,9 @@ public class V2_UIRoot_StageStart_View_CS : MonoBehaviour
                 int minute = stT.Minutes;
                 int second = stT.Seconds;
                 Debug.Log(dtCurrent + "    day:" + day + " hour:" + hour + "  minute:" + minute + "   second:" + second);
-                // The countdown counts seconds in hours, minutes and seconds. For example, 1 h 2
-                // min 5 s gives 3725.
-                tiemCD_DaoJiShi_second = hour * 3600 + minute * 60 + second;
+                // The countdown counts seconds in days, hours, minutes and seconds. For example,
+                // 1 h 2 min 5 s gives 3725.
+                tiemCD_DaoJiShi_second = day * 86400 + hour * 3600 + minute * 60 + second;
                 RefreshTime();
                 // The coroutine is started by name so that StopCoroutine("DelayCD") can match it.
                 StartCoroutine("DelayCD");

@@ -143,8 +143,8 @@ public class new_LiBaoView_CS : MonoBehaviour
             // CallBack would see it as null.
             DaoJu_Node_33 node33 = GodBLL.publicData.Get_DaoJu_Node_33_From_ID_5(id);
             lable_tittle.text = node33.textName;
-            // Replaces every letter 'n' with a space, not only line-break sequences.
-            label_text.text = node33.text_miaoShu.Replace('n', ' ');
+            // Escaped line breaks ("\\n") in the table become real ones.
+            label_text.text = node33.text_miaoShu.Replace("\\n", "\n");
             int itemId;
             int num;
             GodBLL.publicData.From_NewItemGroup_To_Item(node33, out itemId, out num);

@@ -45,7 +45,7 @@ public class LiBaoTests
         Boot();
         Open(30037);
         Assert.Equal("能量瓶礼盒", T("Title"));
-        Assert.Equal("内含双倍能量x6 能量获取翻倍", T("Text"));
+        Assert.Equal("内含双倍能量x6\n能量获取翻倍", T("Text"));
         Assert.Equal(1, Host.Find(V + "/Libaos").transform.childCount);
         Assert.Equal("lihe_nengliangping", Icon("LiHe"));
         Assert.Equal("x6", T("Libaos/LiHe/Num"));
