@@ -283,7 +283,7 @@ public class GodBLL : MonoBehaviour
         if (isFirstSelectRole)
         {
             roleType_NSNS = (RoleData.NSNS_RoleType)PlayerPrefs.GetInt(QualityKey);
-            V2_UIRoot_MainMenuView_CS mainmenu = LoadMainMenu();
+            LoadMainMenu();
         }
         else
         {
@@ -376,7 +376,7 @@ public class GodBLL : MonoBehaviour
     /// </summary>
     public void LoadFirstSelectRole()
     {
-        Transform v2_UIRoot_FirstSelectRole_View = ConstTools.LoadNewPrefab("V2_UIRoot_FirstSelectRole_View", Enum_PrefabType.UI_V2, objUi.transform);
+        ConstTools.LoadNewPrefab("V2_UIRoot_FirstSelectRole_View", Enum_PrefabType.UI_V2, objUi.transform);
     }
     public V2_UIRoot_MainMenuView_CS LoadMainMenu()
     {
@@ -967,8 +967,8 @@ public class GodBLL : MonoBehaviour
             g = ConstValue.arrRenderSetting[index, 2] / 255f;
             b = ConstValue.arrRenderSetting[index, 3] / 255f;
             RenderSettings.fogColor = new Color(r, g, b);
-            RenderSettings.fogStartDistance = (float)ConstValue.arrRenderSetting[index, 4];
-            RenderSettings.fogEndDistance = (float)ConstValue.arrRenderSetting[index, 5];
+            RenderSettings.fogStartDistance = ConstValue.arrRenderSetting[index, 4];
+            RenderSettings.fogEndDistance = ConstValue.arrRenderSetting[index, 5];
         }
         r = ConstValue.arrRenderSetting[index, 6] / 255f;
         g = ConstValue.arrRenderSetting[index, 7] / 255f;
@@ -1373,9 +1373,7 @@ public class GodBLL : MonoBehaviour
 
     public int GetPrefab_StageStar(int indexStage)
     {
-        int star = -1;
-        star = ConstValue.prefab_StageStar_fenjie[indexStage];        
-        return star;
+        return ConstValue.prefab_StageStar_fenjie[indexStage];
     }
 
     // 获取寻宝模式次数
@@ -1469,7 +1467,6 @@ public class GodBLL : MonoBehaviour
             if( strMission.Length != publicData.List_JiangLi_Stage.Count )
             {
                 // 出现错误了~~~~
-                int iMoreNum = publicData.List_JiangLi_Stage.Count - strMission.Length;
                 strAdd = ",";
                 for( int i = strMission.Length; i < publicData.List_JiangLi_Stage.Count; i ++ )
                 {
@@ -2110,7 +2107,7 @@ public class GodBLL : MonoBehaviour
 		{
 			return;
 		}
-		Transform trans=MessageBox.ShowMessageBox(MessageBox.Enum_Type.ButtonOK, strPushInfo);
+		MessageBox.ShowMessageBox(MessageBox.Enum_Type.ButtonOK, strPushInfo);
 		// 恢复变量
 		isHavePush = false;
 	}
