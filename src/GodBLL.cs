@@ -54,16 +54,16 @@ public class GodBLL : MonoBehaviour
         }
         
         ConstValue.isEndless = false;
-        string QualityKey = Enum_PlayerPrefsKey.KeyQuality.ToString();
-        if (PlayerPrefs.HasKey(QualityKey))
+        string key = Enum_PlayerPrefsKey.KeyQuality.ToString();
+        if (PlayerPrefs.HasKey(key))
         {
-            enumQuality = (Enum_Quality)PlayerPrefs.GetInt(QualityKey);
+            enumQuality = (Enum_Quality)PlayerPrefs.GetInt(key);
         }
         // 初始化自定义角色名
-        QualityKey = Enum_PlayerPrefsKey.KeyPlayerName.ToString();
-        if (PlayerPrefs.HasKey(QualityKey))
+        key = Enum_PlayerPrefsKey.KeyPlayerName.ToString();
+        if (PlayerPrefs.HasKey(key))
         {
-            ConstValue.strPlayerName = PlayerPrefs.GetString(QualityKey);
+            ConstValue.strPlayerName = PlayerPrefs.GetString(key);
             if (string.IsNullOrEmpty(ConstValue.strPlayerName))
             {
                 ConstValue.strPlayerName = "新宝贝儿";
@@ -71,27 +71,27 @@ public class GodBLL : MonoBehaviour
         }
 
         // 初始化使用的冲客模式
-        QualityKey = Enum_PlayerPrefsKey.KeyUseHero.ToString();
-        if (PlayerPrefs.HasKey(QualityKey))
+        key = Enum_PlayerPrefsKey.KeyUseHero.ToString();
+        if (PlayerPrefs.HasKey(key))
         {
-            roleType_NSNS = (RoleData.NSNS_RoleType)PlayerPrefs.GetInt(QualityKey);
+            roleType_NSNS = (RoleData.NSNS_RoleType)PlayerPrefs.GetInt(key);
         }
         
-        QualityKey = Enum_PlayerPrefsKey.KeyUseForm.ToString();
-        if (PlayerPrefs.HasKey(QualityKey))
+        key = Enum_PlayerPrefsKey.KeyUseForm.ToString();
+        if (PlayerPrefs.HasKey(key))
         {
-            formType_NSNS = (RoleData.NSNS_FormType)PlayerPrefs.GetInt(QualityKey);
+            formType_NSNS = (RoleData.NSNS_FormType)PlayerPrefs.GetInt(key);
         }
         else
         {
             // 没有保存过使用的冲客
             formType_NSNS = RoleData.NSNS_FormType.EnumLength;
         }
-        QualityKey = Enum_PlayerPrefsKey.KeyVersion.ToString();
+        key = Enum_PlayerPrefsKey.KeyVersion.ToString();
 
-        if (PlayerPrefs.HasKey(QualityKey))
+        if (PlayerPrefs.HasKey(key))
         {
-            float version = PlayerPrefs.GetFloat(QualityKey);
+            float version = PlayerPrefs.GetFloat(key);
 
             if (ConstValue.version > version)
             {
@@ -114,13 +114,13 @@ public class GodBLL : MonoBehaviour
             PlayerPrefs.DeleteAll();
         }
 
-        PlayerPrefs.SetFloat(QualityKey, ConstValue.version);
+        PlayerPrefs.SetFloat(key, ConstValue.version);
         PlayerPrefs.Save();
 
-        QualityKey = Enum_PlayerPrefsKey.KeyFinishTeach.ToString();
-        if (PlayerPrefs.HasKey(QualityKey))
+        key = Enum_PlayerPrefsKey.KeyFinishTeach.ToString();
+        if (PlayerPrefs.HasKey(key))
         {
-            int finish = PlayerPrefs.GetInt(QualityKey);
+            int finish = PlayerPrefs.GetInt(key);
             ConstValue.isTeachModel = (finish == 0);
         }
         else
@@ -278,11 +278,11 @@ public class GodBLL : MonoBehaviour
 
     public void StartGame()
     {
-        string QualityKey = Enum_PlayerPrefsKey.KeySelectRoleFirst.ToString();
-        bool isFirstSelectRole = PlayerPrefs.HasKey(QualityKey);
+        string key = Enum_PlayerPrefsKey.KeySelectRoleFirst.ToString();
+        bool isFirstSelectRole = PlayerPrefs.HasKey(key);
         if (isFirstSelectRole)
         {
-            roleType_NSNS = (RoleData.NSNS_RoleType)PlayerPrefs.GetInt(QualityKey);
+            roleType_NSNS = (RoleData.NSNS_RoleType)PlayerPrefs.GetInt(key);
             LoadMainMenu();
         }
         else
@@ -801,7 +801,7 @@ public class GodBLL : MonoBehaviour
         {
             roleData[i] = new RoleData((RoleData.RoleType)i);
         }
-        NSNS_formData = new RoleData[6];
+        NSNS_formData = new RoleData[(int)RoleData.NSNS_FormType.EnumLength];
         for (int i = 0; i < NSNS_formData.Length; i++)
         {
             NSNS_formData[i] = new RoleData((RoleData.NSNS_FormType)i);
@@ -1445,15 +1445,15 @@ public class GodBLL : MonoBehaviour
 
     public void GetAllStageStarNum()
     {
-        int hey = 0;
+        int iSum = 0;
         foreach (int item in ConstValue.prefab_StageStar_fenjie.Values)
         {
             if (item >= 1 && item <= 3)
             {
-                hey = hey + item;
+                iSum = iSum + item;
             }            
         }
-        ConstValue.starGetAll = hey;
+        ConstValue.starGetAll = iSum;
     }
     
     public void InitOtherMission()
@@ -1713,7 +1713,7 @@ public class GodBLL : MonoBehaviour
     public static int GetChongkeNum_OnLevel(int iLevel)
     {
         int iSum = 0;
-        for (int i = 0; i < 6; ++i)
+        for (int i = 0; i < (int)RoleData.NSNS_FormType.EnumLength; ++i)
         {
             if (NSNS_formData[i].level >= iLevel)
             {
