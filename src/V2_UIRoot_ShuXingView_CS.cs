@@ -69,13 +69,13 @@ public class V2_UIRoot_ShuXingView_CS : MonoBehaviour
         // Older layout with manual positions and a pull-down panel; Start only calls InitData_New.
         dic = new Dictionary<int, V2_UIRoot_ShuXingView_Node_CS>();
         dic.Clear();
-        int key;
+        int count;
         Read_Data_Node value;
-        key = GodBLL.publicData.List_Common_Data.Count;
+        count = GodBLL.publicData.List_Common_Data.Count;
         string prefab = "V2_UIRoot_ShuXingView_Node";
         // Keys are probed from 0 to Count-1, so a key outside that range is never built and a gap
         // leaves a hole in dic.
-        for (int i = 0; i < key; i++)
+        for (int i = 0; i < count; i++)
         {
             if (GodBLL.publicData.List_Common_Data.TryGetValue(i, out value))
             {
@@ -84,9 +84,9 @@ public class V2_UIRoot_ShuXingView_CS : MonoBehaviour
                 tran.localPosition = new Vector3(0, 300 - (i * 180), 0);
                 tran.localScale = Vector3.one;
                 tran.name = prefab + "_" + i;
-                V2_UIRoot_ShuXingView_Node_CS get_V2_UIRoot_ShuXingView_Node = tran.GetComponent<V2_UIRoot_ShuXingView_Node_CS>();
-                get_V2_UIRoot_ShuXingView_Node.Init_V2_UIRoot_ShuXingView_Node(this, i, value);
-                get_V2_UIRoot_ShuXingView_Node.v3_pos = tran.localPosition;
+                V2_UIRoot_ShuXingView_Node_CS node = tran.GetComponent<V2_UIRoot_ShuXingView_Node_CS>();
+                node.Init_V2_UIRoot_ShuXingView_Node(this, i, value);
+                node.v3_pos = tran.localPosition;
                 // Position used when a row above is expanded: shifted down 90, so row 1 goes from
                 // 120 to 30. Row 0 is never below an opened row, so it keeps its own.
                 Vector3 v3 = new Vector3(tran.localPosition.x, tran.localPosition.y - 90, tran.localPosition.z);
@@ -94,31 +94,31 @@ public class V2_UIRoot_ShuXingView_CS : MonoBehaviour
                 {
                     v3 = tran.localPosition;
                 }
-                get_V2_UIRoot_ShuXingView_Node.v3_pos_2 = v3;
-                get_V2_UIRoot_ShuXingView_Node.Set_XiaLa_Box(false);
-                dic.Add(i, get_V2_UIRoot_ShuXingView_Node);
+                node.v3_pos_2 = v3;
+                node.Set_XiaLa_Box(false);
+                dic.Add(i, node);
                 // Only rows 0 and 2 keep their tutorial click hook; every other row has it
                 // destroyed so it cannot trigger a step.
                 if (i == 2)
                 {
-                    get_V2_UIRoot_ShuXingView_Node.teachInfo_Click.cameraSelf = cameraSelf_;
-                    get_V2_UIRoot_ShuXingView_Node.teachInfo_Click.objNeedShow.Clear();//本不用清，只设了一个
+                    node.teachInfo_Click.cameraSelf = cameraSelf_;
+                    node.teachInfo_Click.objNeedShow.Clear();//本不用清，只设了一个
                 }
                 else if (i == 0)
                 {
-                    get_V2_UIRoot_ShuXingView_Node.teachInfo_Click.cameraSelf = cameraSelf_;
-                    get_V2_UIRoot_ShuXingView_Node.teachInfo_Click.group = Enum_TeachGroup.UpgradeFreeRevive;
-                    get_V2_UIRoot_ShuXingView_Node.teachInfo_Click.step = 1;
-                    get_V2_UIRoot_ShuXingView_Node.teachInfo_Click.strDescribe = "解锁免费复活";
+                    node.teachInfo_Click.cameraSelf = cameraSelf_;
+                    node.teachInfo_Click.group = Enum_TeachGroup.UpgradeFreeRevive;
+                    node.teachInfo_Click.step = 1;
+                    node.teachInfo_Click.strDescribe = "解锁免费复活";
                 }
                 else
                 {
-                    DestroyObject(get_V2_UIRoot_ShuXingView_Node.teachInfo_Click);
+                    DestroyObject(node.teachInfo_Click);
                 }
             }
         }
         // Opens the first row's pull-down only when at least one row was built.
-        if (key > 0)
+        if (count > 0)
         {
             SetXiaLa(0);
         }
@@ -133,35 +133,35 @@ public class V2_UIRoot_ShuXingView_CS : MonoBehaviour
         // hard-coded positions.
         dic = new Dictionary<int, V2_UIRoot_ShuXingView_Node_CS>();
         dic.Clear();
-        int key;
+        int count;
         Read_Data_Node value;
-        key = GodBLL.publicData.List_Common_Data.Count;
+        count = GodBLL.publicData.List_Common_Data.Count;
         string prefab = "V2_UIRoot_ShuXingView_Node 2";
-        for (int i = 0; i < key; i++)
+        for (int i = 0; i < count; i++)
         {
             if (GodBLL.publicData.List_Common_Data.TryGetValue(i, out value))
             {
                 Transform tran = ConstTools.LoadNewPrefab(prefab, Enum_PrefabType.UI_V2, obj_Window.transform);
                 tran.localScale = Vector3.one;
                 tran.name = "Node_" + i;
-                V2_UIRoot_ShuXingView_Node_CS get_V2_UIRoot_ShuXingView_Node = tran.GetComponent<V2_UIRoot_ShuXingView_Node_CS>();
-                get_V2_UIRoot_ShuXingView_Node.Init_V2_UIRoot_ShuXingView_Node(this, i, value);
-                dic.Add(i, get_V2_UIRoot_ShuXingView_Node);
+                V2_UIRoot_ShuXingView_Node_CS node = tran.GetComponent<V2_UIRoot_ShuXingView_Node_CS>();
+                node.Init_V2_UIRoot_ShuXingView_Node(this, i, value);
+                dic.Add(i, node);
                 if (i == 2)
                 {
-                    get_V2_UIRoot_ShuXingView_Node.teachInfo_Click.cameraSelf = cameraSelf_;
-                    get_V2_UIRoot_ShuXingView_Node.teachInfo_Click.objNeedShow.Clear();//本不用清，只设了一个
+                    node.teachInfo_Click.cameraSelf = cameraSelf_;
+                    node.teachInfo_Click.objNeedShow.Clear();//本不用清，只设了一个
                 }
                 else if (i == 0)
                 {
-                    get_V2_UIRoot_ShuXingView_Node.teachInfo_Click.cameraSelf = cameraSelf_;
-                    get_V2_UIRoot_ShuXingView_Node.teachInfo_Click.group = Enum_TeachGroup.UpgradeFreeRevive;
-                    get_V2_UIRoot_ShuXingView_Node.teachInfo_Click.step = 1;
-                    get_V2_UIRoot_ShuXingView_Node.teachInfo_Click.strDescribe = "解锁免费复活";
+                    node.teachInfo_Click.cameraSelf = cameraSelf_;
+                    node.teachInfo_Click.group = Enum_TeachGroup.UpgradeFreeRevive;
+                    node.teachInfo_Click.step = 1;
+                    node.teachInfo_Click.strDescribe = "解锁免费复活";
                 }
                 else
                 {
-                    DestroyObject(get_V2_UIRoot_ShuXingView_Node.teachInfo_Click);
+                    DestroyObject(node.teachInfo_Click);
                 }
             }
         }
@@ -321,11 +321,11 @@ public class V2_UIRoot_ShuXingView_CS : MonoBehaviour
                 {
                     for (int i = 0; i < dic.Count; i++)
                     {
-                        V2_UIRoot_ShuXingView_Node_CS get_V2_UIRoot_ShuXingView_Node = null;
-                        if (dic.TryGetValue(i, out get_V2_UIRoot_ShuXingView_Node))
+                        V2_UIRoot_ShuXingView_Node_CS node = null;
+                        if (dic.TryGetValue(i, out node))
                         {
-                            get_V2_UIRoot_ShuXingView_Node.transform.localPosition = get_V2_UIRoot_ShuXingView_Node.v3_pos;
-                            get_V2_UIRoot_ShuXingView_Node.Set_XiaLa_Box(false);
+                            node.transform.localPosition = node.v3_pos;
+                            node.Set_XiaLa_Box(false);
                         }
                     }
                     return;
@@ -336,24 +336,24 @@ public class V2_UIRoot_ShuXingView_CS : MonoBehaviour
             index_old_xiala = index;
             for (int i = 0; i < dic.Count; i++)
             {
-                V2_UIRoot_ShuXingView_Node_CS get_V2_UIRoot_ShuXingView_Node = null;
-                if (dic.TryGetValue(i, out get_V2_UIRoot_ShuXingView_Node))
+                V2_UIRoot_ShuXingView_Node_CS node = null;
+                if (dic.TryGetValue(i, out node))
                 {
                     if (i < index)
                     {
-                        get_V2_UIRoot_ShuXingView_Node.transform.localPosition = get_V2_UIRoot_ShuXingView_Node.v3_pos;
-                        get_V2_UIRoot_ShuXingView_Node.Set_XiaLa_Box(false);
+                        node.transform.localPosition = node.v3_pos;
+                        node.Set_XiaLa_Box(false);
                     }
                     else if (i == index)
                     {
-                        get_V2_UIRoot_ShuXingView_Node.transform.localPosition = get_V2_UIRoot_ShuXingView_Node.v3_pos;
-                        get_V2_UIRoot_ShuXingView_Node.Set_XiaLa_Box(true);
+                        node.transform.localPosition = node.v3_pos;
+                        node.Set_XiaLa_Box(true);
                         isOnce = false;
                     }
                     else
                     {
-                        get_V2_UIRoot_ShuXingView_Node.transform.localPosition = get_V2_UIRoot_ShuXingView_Node.v3_pos_2;
-                        get_V2_UIRoot_ShuXingView_Node.Set_XiaLa_Box(false);
+                        node.transform.localPosition = node.v3_pos_2;
+                        node.Set_XiaLa_Box(false);
                     }
                 }
             }

@@ -162,7 +162,7 @@ public class V2_UIRoot_ShuXingView_Node_CS : MonoBehaviour
         ReaderString_MiaoShu();
     }
     //按下加号键读取数据
-    public void Reader_Key(ref bool b, ref string label_3, ref string label_4, ref string label_5, ref bool isRMB)
+    public void Reader_Key(ref bool isJinBi, ref string label_3, ref string label_4, ref string label_5, ref bool isRMB)
     {
         // Config values are re-read on every selection so the unlock state follows the current
         // star total.
@@ -176,7 +176,7 @@ public class V2_UIRoot_ShuXingView_Node_CS : MonoBehaviour
         isShengJi = starCount >= iNeedStar ? true : false;
         //钻石
         i_xiaohao_zuanshi = int.Parse(read_Data_Node.strStageStarData[10]);
-        b = isShengJi;
+        isJinBi = isShengJi;
 
         if (isShengJi)
         {
