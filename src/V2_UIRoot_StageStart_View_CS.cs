@@ -175,8 +175,6 @@ public class V2_UIRoot_StageStart_View_CS : MonoBehaviour
                 obj_qita.SetActive(false);
 
 
-                string s1 = GodBLL.publicData.Get_JiangLi_DaoJu_IconName(12345);
-
                 obj_Kuang_xunbao.SetActive(true);
                 obj_Kuang_dati.SetActive(false);
 
@@ -277,11 +275,11 @@ public class V2_UIRoot_StageStart_View_CS : MonoBehaviour
         // Save_Times_XunBaoModel when no time has been stored yet.
         int timeCD = 5;
         string strKey = Enum_PlayerPrefsKey.XunBao_Time_CD_ + ID_4.ToString();
-        bool hashasKey = PlayerPrefs.HasKey(strKey);
-        if (hashasKey)
+        bool hasKey = PlayerPrefs.HasKey(strKey);
+        if (hasKey)
         {
             string stortTime = PlayerPrefs.GetString(strKey);
-            Debug.Log(hashasKey + "  有存储值 就读取时间 进行判断 当前时间和下次开启时间的差值 " + stortTime + "   下次冷却时间:" + GodBLL.ins.Get_Times_XunBaoModel(ID_4));
+            Debug.Log(hasKey + "  有存储值 就读取时间 进行判断 当前时间和下次开启时间的差值 " + stortTime + "   下次冷却时间:" + GodBLL.ins.Get_Times_XunBaoModel(ID_4));
             // DateTime.Parse uses the current culture. The stored string must have been written in
             // a format this device can parse back.
             DateTime dtStorttime = DateTime.Parse(stortTime);
@@ -315,7 +313,7 @@ public class V2_UIRoot_StageStart_View_CS : MonoBehaviour
         }
         else
         {
-            Debug.Log(hashasKey + "  无存储值 则是第一次进入寻宝--");
+            Debug.Log(hasKey + "  无存储值 则是第一次进入寻宝--");
             label_xunbao_time.text = "00:00:00";
             obj_zhedang.SetActive(false);
             // On the first entry the stage is open now, and the next cooldown is recorded through
@@ -350,16 +348,16 @@ public class V2_UIRoot_StageStart_View_CS : MonoBehaviour
         // Splits the remaining seconds into hh:mm:ss. For example, 3725 gives 1 h, 2 min and 5 s,
         // shown as "01:02:05".
         int hour = tiemCD_DaoJiShi_second / 3600;
-        int mintue1 = (tiemCD_DaoJiShi_second - hour * 3600) / 60;
+        int minute = (tiemCD_DaoJiShi_second - hour * 3600) / 60;
         // Taking the total minus its whole minutes leaves the seconds part. For example, 3725 -
         // 62*60 = 5.
-        int second1 = tiemCD_DaoJiShi_second - tiemCD_DaoJiShi_second / 60 * 60;
+        int second = tiemCD_DaoJiShi_second - tiemCD_DaoJiShi_second / 60 * 60;
         string s_hour = hour.ToString();
-        string s_mintue = mintue1.ToString();
-        string s_second = second1.ToString();
+        string s_mintue = minute.ToString();
+        string s_second = second.ToString();
         if (hour < 10) s_hour = "0" + hour;
-        if (mintue1 < 10) s_mintue = "0" + mintue1;
-        if (second1 < 10) s_second = "0" + second1;
+        if (minute < 10) s_mintue = "0" + minute;
+        if (second < 10) s_second = "0" + second;
         label_xunbao_time.text = s_hour + ":" + s_mintue + ":" + s_second;
 
     }
