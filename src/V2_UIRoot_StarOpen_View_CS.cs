@@ -179,7 +179,7 @@ public class V2_UIRoot_StarOpen_View_CS : MonoBehaviour
             }
             // The enum's integer value is used as the column index, so each enum value must equal
             // the column that holds its star count.
-            strData = node.strStageStarData[type.GetHashCode()];
+            strData = node.strStageStarData[(int)type];
             iStarNum = 0;
             if (!int.TryParse(strData, out iStarNum))
             {
@@ -492,7 +492,7 @@ public class V2_UIRoot_StarOpen_View_CS : MonoBehaviour
         {
             // The enum's integer value is passed as the step, so Black is 0, Show is 1 and Gold is
             // 2.
-            arrStarState[index].script.SetStep(arrStarState[index].enumState.GetHashCode(), LoadStar, index);
+            arrStarState[index].script.SetStep((int)arrStarState[index].enumState, LoadStar, index);
         }
         else if (enumShowType == Read_Data_Node.Enum_StarOpen_Type.完成星级)
         {
@@ -555,18 +555,18 @@ public class V2_UIRoot_StarOpen_View_CS : MonoBehaviour
         label_tittle.text = str_tittle;
 
         label_button_text.text = button_text[index_button_text];
-        string str_row9 = read_Data_Node_Curr.strStageStarData[6];
+        string str_row6 = read_Data_Node_Curr.strStageStarData[6];
         // Columns 6 and 7 must each hold exactly three '*'-separated values, the item IDs and
         // their counts in the same order.
-        string[] strs = str_row9.Split(new char[1] { '*' });
+        string[] strs = str_row6.Split(new char[1] { '*' });
         if (strs != null && strs.Length != 3)
         {
             Debug.LogError(">奖励道具>>>>>星星开启系统数据错误");
             return;
         }
-        string str_row10 = read_Data_Node_Curr.strStageStarData[7];
-        string[] str10 = str_row10.Split(new char[1] { '*' });
-        if (str10 != null && str10.Length != 3)
+        string str_row7 = read_Data_Node_Curr.strStageStarData[7];
+        string[] strs_num = str_row7.Split(new char[1] { '*' });
+        if (strs_num != null && strs_num.Length != 3)
         {
             Debug.LogError(">>>数量>>>星星开启系统数据错误");
             return;
@@ -586,8 +586,8 @@ public class V2_UIRoot_StarOpen_View_CS : MonoBehaviour
 
             label_icon_name[i].text = GodBLL.publicData.Get_JiangLi_DaoJu_Name_CHN(ID_5_JiangLi[i]);
 
-            ID_5_JiangLi_num[i] = int.Parse(str10[i]);
-            label_icon_num[i].text = str10[i];
+            ID_5_JiangLi_num[i] = int.Parse(strs_num[i]);
+            label_icon_num[i].text = strs_num[i];
         }
 
 
