@@ -142,7 +142,7 @@ public class V2_UIRoot_ShuXingView_Node_CS : MonoBehaviour
         int starCount = ConstValue.starGetAll;
         // A row unlocks once the player's total stars reach the requirement; equal counts unlock
         // it.
-        isShengJi = starCount >= iNeedStar ? true : false;
+        isShengJi = starCount >= iNeedStar;
 
 
         if (isShengJi)
@@ -173,7 +173,7 @@ public class V2_UIRoot_ShuXingView_Node_CS : MonoBehaviour
         //加点升级需要的星星 读取配置文件
         iNeedStar = int.Parse(read_Data_Node.strStageStarData[3]);
         int starCount = ConstValue.starGetAll;
-        isShengJi = starCount >= iNeedStar ? true : false;
+        isShengJi = starCount >= iNeedStar;
         //钻石
         i_xiaohao_zuanshi = int.Parse(read_Data_Node.strStageStarData[10]);
         isJinBi = isShengJi;
