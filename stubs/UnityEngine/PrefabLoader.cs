@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, written for this project: builds a prefab template from its JSON file (see DESIGN.md).
+// Stand-in for the Unity engine, written for this project: builds a prefab template from its JSON file.
 using System;
 using System.Collections;
 using System.Collections.Generic;
